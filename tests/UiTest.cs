@@ -1,0 +1,50 @@
+using System.Reflection;
+using System.Windows.Forms;
+using CSharpWin;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace actionEditor.Tests
+{
+    /// <summary>
+    /// Reaches a form's private members as its own events do.
+    /// </summary>
+    public static class UiTest
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, null, System.EventArgs.Empty);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, Any).SetValue(target, value);
+        }
+
+        public static Form1 NewMainWindow()
+        {
+            Form1 form = new Form1();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static TabControlEx Animations(Form1 form)
+        {
+            return Get<TabControlEx>(form, "AnimationTabControl");
+        }
+    }
+}
