@@ -89,6 +89,17 @@ namespace actionEditor
             backColor =Color.FromArgb(88, 87, 104);
 		}
 
+        /// <summary>
+        /// Under Mono, Form.Refresh repaints only the form's direct children, so the sheet and
+        /// frame views that lie deeper are refreshed here too.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            pictureBox1.Refresh();
+            pictureBox2.Refresh();
+        }
+
         #region 设置图片参数
         private void pictureBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {   
@@ -214,6 +225,7 @@ namespace actionEditor
             catch
             {
                 Image = null;
+                offMap = null;
                 MessageBox.Show(" 图片路径与指定不符，请手动载入图片" );
             }
 

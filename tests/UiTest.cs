@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CSharpWin;
@@ -40,6 +43,38 @@ namespace actionEditor.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// Runs action; each modal dialog it opens is handed to answer, which must close it.
+        /// Returns the dialogs seen.
+        /// </summary>
+        public static List<Form> Answer(Action<Form> answer, Action action)
+        {
+            List<Form> seen = new List<Form>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.Modal && !seen.Contains(f))
+                        {
+                            seen.Add(f);
+                            answer(f);
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen;
+        }
+
+        public static MouseEventArgs Mouse(MouseButtons button, int x, int y)
+        {
+            return new MouseEventArgs(button, 1, x, y, 0);
         }
 
         public static TabControlEx Animations(Form1 form)
