@@ -67,6 +67,7 @@ namespace actionEditor
             this.FlipBtn = new System.Windows.Forms.Button();
             this.ZoomInFBtn = new System.Windows.Forms.Button();
             this.AnimationEdit = new System.Windows.Forms.Button();
+            this.copyAnimationBtn = new System.Windows.Forms.Button();
             this.delAniBtn = new System.Windows.Forms.Button();
             this.delFrameBtn = new System.Windows.Forms.Button();
             this.addFrameBtn = new System.Windows.Forms.Button();
@@ -358,6 +359,7 @@ namespace actionEditor
             this.panel2.Controls.Add(this.RoteBtn);
             this.panel2.Controls.Add(this.FlipBtn);
             this.panel2.Controls.Add(this.ZoomInFBtn);
+            this.panel2.Controls.Add(this.copyAnimationBtn);
             this.panel2.Controls.Add(this.AnimationEdit);
             this.panel2.Controls.Add(this.delAniBtn);
             this.panel2.Controls.Add(this.delFrameBtn);
@@ -458,6 +460,17 @@ namespace actionEditor
             this.AnimationEdit.TabIndex = 15;
             this.AnimationEdit.UseVisualStyleBackColor = true;
             this.AnimationEdit.Click += new System.EventHandler(this.button2_Click);
+            // 
+            // copyAnimationBtn
+            // 
+            this.copyAnimationBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.copyAnimationBtn.Image = ((System.Drawing.Image)(resources.GetObject("copyAnimationBtn.Image")));
+            this.copyAnimationBtn.Location = new System.Drawing.Point(10, 342);
+            this.copyAnimationBtn.Name = "copyAnimationBtn";
+            this.copyAnimationBtn.Size = new System.Drawing.Size(24, 24);
+            this.copyAnimationBtn.TabIndex = 16;
+            this.copyAnimationBtn.UseVisualStyleBackColor = true;
+            this.copyAnimationBtn.Click += new System.EventHandler(this.copyAnimationBtn_Click);
             // 
             // delAniBtn
             // 
@@ -711,6 +724,7 @@ namespace actionEditor
         private System.Windows.Forms.Button delAniBtn;
         private System.Windows.Forms.PictureBox pictureBox2;
         private System.Windows.Forms.Button AnimationEdit;
+        private System.Windows.Forms.Button copyAnimationBtn;
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Button zoomInBtn;
         private System.Windows.Forms.Button zoomOutBtn;

@@ -74,6 +74,7 @@ namespace actionEditor
             toolTip.SetToolTip(XmirrorBtn, "水平镜像");
             toolTip.SetToolTip(YmirrorBtn, "垂直镜像");
             toolTip.SetToolTip(AnimationEdit, "动画编辑");
+            toolTip.SetToolTip(copyAnimationBtn, "复制动画");
           
 			arrowItem = new Arrow(this);
             item = arrowItem;
@@ -405,7 +406,11 @@ namespace actionEditor
                 // frame indices still point at the tab being deleted.
                 frameData.delFrameData(GetActionApage(), GetActionFpage());
                 SelectRectIndex = -1;
-                FrameTab.TabPages.Remove(FrameTab.SelectedTab);                    
+                // The first remaining frame is selected before the removal, as .NET selects it
+                // after; Mono would keep the index and show no page.
+                TabPage page = FrameTab.SelectedTab;
+                FrameTab.SelectedIndex = FrameTab.SelectedIndex == 0 ? 1 : 0;
+                FrameTab.TabPages.Remove(page);
             }
             // Name and Text are renumbered 1..n to follow the tab order after a removal. Tag keeps
             // its original value.
@@ -455,8 +460,10 @@ namespace actionEditor
                 // still valid.
                 frameData.delAniData(GetActionApage());
                 SelectRectIndex = -1;
-                AnimationTabControl.SelectedTab.Controls.Clear();
-                AnimationTabControl.TabPages.Remove(AnimationTabControl.SelectedTab);
+                TabPage page = AnimationTabControl.SelectedTab;
+                AnimationTabControl.SelectedIndex = AnimationTabControl.SelectedIndex == 0 ? 1 : 0;
+                page.Controls.Clear();
+                AnimationTabControl.TabPages.Remove(page);
             }
             foreach (TabPage page in AnimationTabControl.TabPages)
             {
@@ -842,8 +849,9 @@ namespace actionEditor
         {
             // copyAnimation is given the index the new animation tab will have. A tab plus
             // frameCount - 1 frames are then added, because the new tab already comes with one
-            // frame.
-            int frameCount = frameData.copyAnimation(GetActionApage(), AnimationTabControl.TabPages.Count);
+            // frame. The source's tabs are counted, as frames without pieces have no data.
+            int frameCount = FrameActived.TabPages.Count;
+            frameData.copyAnimation(GetActionApage(), AnimationTabControl.TabPages.Count);
             addAniBtn_Click(null, null);
             for (int i = 0; i < frameCount-1; i++)
             {
@@ -1107,6 +1115,14 @@ namespace actionEditor
         private void 退出ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             Application.Exit();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Under Mono the form is scaled to its font when it loads, after the constructor sized
+            // pictureBox2, so the frame view is fitted to its page again here.
+            OnResize(e);
         }
 
         protected override void OnResize(EventArgs e)

@@ -36,7 +36,12 @@ namespace actionEditor
                     break;
             }
             if (Mirror)
-                Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            {
+                // libgdiplus under Mono ignores a flip without a turn, so the mirror is made of a
+                // turn back and a turn with the flip.
+                Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                Image.RotateFlip(RotateFlipType.Rotate90FlipX);
+            }
         }
     }
 }

@@ -8,26 +8,9 @@ namespace actionEditor.Tests
 {
     public class SheetTests
     {
-        static string Sheet()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "actionEditor-sheet.png");
-            using (Bitmap b = new Bitmap(64, 32))
-            {
-                using (Graphics g = Graphics.FromImage(b))
-                {
-                    g.Clear(Color.Magenta);
-                    g.FillRectangle(Brushes.Red, 0, 0, 16, 16);
-                }
-                b.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-            }
-            return path;
-        }
-
         static Form1 WithSheet()
         {
-            Form1 form = UiTest.NewMainWindow();
-            UiTest.Call(form, "SetImage", Sheet());
-            return form;
+            return UiTest.NewMainWindow(UiTest.SheetFile());
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -37,12 +39,32 @@ namespace actionEditor.Tests
             target.GetType().GetField(field, Any).SetValue(target, value);
         }
 
-        public static Form1 NewMainWindow()
+        public static Form1 NewMainWindow(string sheet = null)
         {
             Form1 form = new Form1();
             form.Show();
             Application.DoEvents();
+            if (sheet != null) Call(form, "SetImage", sheet);
             return form;
+        }
+
+        /// <summary>
+        /// A 64x32 magenta sheet: red at 0,0 16x16, whose top-left 4x8 is blue.
+        /// </summary>
+        public static string SheetFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "actionEditor-sheet.png");
+            using (Bitmap b = new Bitmap(64, 32))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    g.Clear(Color.Magenta);
+                    g.FillRectangle(Brushes.Red, 0, 0, 16, 16);
+                    g.FillRectangle(Brushes.Blue, 0, 0, 4, 8);
+                }
+                b.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return path;
         }
 
         /// <summary>
