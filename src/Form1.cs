@@ -299,7 +299,6 @@ namespace actionEditor
             // Cancel or closing the box, keeps the form open.
             if (saved)
             {
-                System.Windows.Forms.Application.Exit();
                 return;
             }
             DialogResult result = MessageBox.Show("尚未保存，是否要保存文件？","actionEditor", MessageBoxButtons.YesNoCancel);

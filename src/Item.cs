@@ -328,7 +328,7 @@ namespace actionEditor
             dataList.Sort(0,dataList.Count,comp);
             dataList.Sort(0, dataList.Count, comp2);
             string AE = "actioneditor alpha1.0";//标记
-            string imagePath = Form1.ImagePath;//图片路径
+            string imagePath = Form1.ImagePath ?? "";//图片路径，未载入图片时为空
             string END = "END";//文件结束符
             int imgPathByteCount = Encoding.Default.GetByteCount(imagePath);
             // File layout: 21 tag bytes, 1 path-length byte, the path bytes, a 2-byte record

@@ -166,14 +166,14 @@ namespace actionEditor.Tests
         {
             using (Form1 form = UiTest.NewMainWindow())
             {
-                UiTest.Answer(f =>
+                UiTest.Answer(() => UiTest.Click(form, "addanumBtn_Click"), f =>
                 {
                     UiTest.Get<NumericUpDown>(f, "numBox").Value = 3;
                     UiTest.Get<Button>(f, "okBtn").PerformClick();
-                }, () => UiTest.Click(form, "addanumBtn_Click"));
+                });
                 Assert.Equal(4, UiTest.Animations(form).TabPages.Count);
 
-                UiTest.Answer(f => f.Close(), () => UiTest.Click(form, "addanumBtn_Click"));
+                UiTest.Answer(() => UiTest.Click(form, "addanumBtn_Click"), UiTest.Close);
                 Assert.Equal(4, UiTest.Animations(form).TabPages.Count);
             }
         }

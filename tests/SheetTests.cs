@@ -32,7 +32,7 @@ namespace actionEditor.Tests
             {
                 string bad = Path.Combine(Path.GetTempPath(), "actionEditor-bad.png");
                 File.WriteAllText(bad, "not an image");
-                var dialogs = UiTest.Answer(f => f.Close(), () => UiTest.Call(form, "SetImage", bad));
+                var dialogs = UiTest.Answer(() => UiTest.Call(form, "SetImage", bad), UiTest.Close);
                 Assert.Single(dialogs);
                 Assert.Null(form.Image);
                 PictureBox sheet = UiTest.Get<PictureBox>(form, "pictureBox1");
@@ -130,7 +130,7 @@ namespace actionEditor.Tests
         {
             using (Form1 form = UiTest.NewMainWindow())
             {
-                Assert.Single(UiTest.Answer(f => f.Close(), () => UiTest.Click(form, "cCodeToolStripMenuItem_Click")));
+                Assert.Single(UiTest.Answer(() => UiTest.Click(form, "cCodeToolStripMenuItem_Click"), UiTest.Close));
             }
             using (Form1 form = WithSheet())
             {

@@ -68,10 +68,10 @@ namespace actionEditor.Tests
         }
 
         /// <summary>
-        /// Runs action; each modal dialog it opens is handed to answer, which must close it.
-        /// Returns the dialogs seen.
+        /// Runs action; the modal dialogs it opens are handed in turn to answers, each of which
+        /// must close its dialog. Returns the dialogs seen.
         /// </summary>
-        public static List<Form> Answer(Action<Form> answer, Action action)
+        public static List<Form> Answer(Action action, params Action<Form>[] answers)
         {
             List<Form> seen = new List<Form>();
             using (Timer timer = new Timer())
@@ -84,7 +84,7 @@ namespace actionEditor.Tests
                         if (f.Modal && !seen.Contains(f))
                         {
                             seen.Add(f);
-                            answer(f);
+                            answers[Math.Min(seen.Count, answers.Length) - 1](f);
                         }
                     }
                 };
@@ -92,6 +92,27 @@ namespace actionEditor.Tests
                 action();
             }
             return seen;
+        }
+
+        public static readonly Action<Form> Close = f => f.Close();
+
+        /// <summary>Answers a file dialog with path, typed into its file name box.</summary>
+        public static Action<Form> FileName(string path)
+        {
+            return f =>
+            {
+                All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+            };
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control k in All(c)) yield return k;
+            }
         }
 
         public static MouseEventArgs Mouse(MouseButtons button, int x, int y)
