@@ -25,6 +25,7 @@ namespace actionEditor
         private System.Windows.Forms.TrackBar delayBar;
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.Button FlipAniBtn;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -58,6 +59,7 @@ namespace actionEditor
             this.delaytime = new System.Windows.Forms.Label();
             this.delayBar = new System.Windows.Forms.TrackBar();
             this.panel4 = new System.Windows.Forms.Panel();
+            this.FlipAniBtn = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.panel2.SuspendLayout();
@@ -121,6 +123,7 @@ namespace actionEditor
             this.panel3.Controls.Add(this.onionCheck);
             this.panel3.Controls.Add(this.checkBox2);
             this.panel3.Controls.Add(this.GridView);
+            this.panel3.Controls.Add(this.FlipAniBtn);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel3.Location = new System.Drawing.Point(0, 272);
             this.panel3.Name = "panel3";
@@ -159,6 +162,16 @@ namespace actionEditor
             this.GridView.TabIndex = 15;
             this.GridView.Text = "显示网格";
             this.GridView.UseVisualStyleBackColor = true;
+            // 
+            // FlipAniBtn
+            // 
+            this.FlipAniBtn.Location = new System.Drawing.Point(110, 21);
+            this.FlipAniBtn.Name = "FlipAniBtn";
+            this.FlipAniBtn.Size = new System.Drawing.Size(75, 23);
+            this.FlipAniBtn.TabIndex = 16;
+            this.FlipAniBtn.Text = "镜像";
+            this.FlipAniBtn.UseVisualStyleBackColor = true;
+            this.FlipAniBtn.Click += new System.EventHandler(this.FlipAniBtn_Click);
             // 
             // checkedListBox1
             // 
@@ -635,7 +648,10 @@ namespace actionEditor
             // The pending offset is passed negated to match the sign with which data.offX enters
             // the drawn position. It is then zeroed and the list reloaded so the delta is not
             // counted twice. This also runs when nothing was dragged, and then the offset is zero.
-            Engine.frameData.SetFrameXY( Engine.GetActionApage( ), index, -offx, -offy );
+            // index counts only the listed frames, those with pieces, so the frame page is read
+            // from the frame's first piece.
+            if ( list.Length > 0 )
+                Engine.frameData.SetFrameXY( Engine.GetActionApage( ), ( ( FrameData.Data )list[ index ][ 0 ] ).FramePage, -offx, -offy );
             offx = 0;
             offy = 0;
             list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
@@ -662,6 +678,7 @@ namespace actionEditor
         private void FlipAniBtn_Click( object sender, EventArgs e )
         {
             Engine.frameData.setAnimationFlip( Engine.GetActionApage( ), 0, true );
+            list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
         }
 
         protected override void OnKeyDown( KeyEventArgs e )
@@ -691,7 +708,8 @@ namespace actionEditor
         protected override void OnKeyUp( KeyEventArgs e )
         {
             // Any key release commits the pending offset the same way as a mouse release does.
-            Engine.frameData.SetFrameXY( Engine.GetActionApage( ), index, -offx, -offy );
+            if ( list.Length > 0 )
+                Engine.frameData.SetFrameXY( Engine.GetActionApage( ), ( ( FrameData.Data )list[ index ][ 0 ] ).FramePage, -offx, -offy );
             offx = 0;
             offy = 0;
             list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
@@ -731,6 +749,14 @@ namespace actionEditor
             }
             setScrollPos( );
             pictureBox1.Invalidate( );
+        }
+
+        protected override void OnLoad( EventArgs e )
+        {
+            base.OnLoad( e );
+            // Under Mono the form is scaled to its font when it loads, after the panels were laid
+            // out, so they are laid out again here.
+            OnResize( e );
         }
 
         protected override void OnResize( EventArgs e )
