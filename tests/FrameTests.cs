@@ -19,11 +19,7 @@ namespace actionEditor.Tests
 
         static Bitmap PaintFrame(Form1 form)
         {
-            PictureBox view = UiTest.Get<PictureBox>(form, "pictureBox2");
-            Bitmap b = new Bitmap(view.Width, view.Height);
-            using (Graphics g = Graphics.FromImage(b))
-                UiTest.Call(form, "pictureBox2_Paint", view, new PaintEventArgs(g, view.ClientRectangle));
-            return b;
+            return UiTest.Paint(form, "pictureBox2", "pictureBox2_Paint");
         }
 
         static FrameData.Data Piece(Form1 form, int frame = 0)

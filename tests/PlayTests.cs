@@ -36,11 +36,7 @@ namespace actionEditor.Tests
 
         static Bitmap Paint(PlayForm play)
         {
-            PictureBox view = UiTest.Get<PictureBox>(play, "pictureBox1");
-            Bitmap b = new Bitmap(view.Width, view.Height);
-            using (Graphics g = Graphics.FromImage(b))
-                UiTest.Call(play, "pictureBox1_Paint", view, new PaintEventArgs(g, view.ClientRectangle));
-            return b;
+            return UiTest.Paint(play, "pictureBox1", "pictureBox1_Paint");
         }
 
         static FrameData.Data Piece(Form1 form, int frame)

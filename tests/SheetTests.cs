@@ -35,9 +35,7 @@ namespace actionEditor.Tests
                 var dialogs = UiTest.Answer(() => UiTest.Call(form, "SetImage", bad), UiTest.Close);
                 Assert.Single(dialogs);
                 Assert.Null(form.Image);
-                PictureBox sheet = UiTest.Get<PictureBox>(form, "pictureBox1");
-                using (Graphics g = sheet.CreateGraphics())
-                    UiTest.Call(form, "pictureBox1_Paint", sheet, new PaintEventArgs(g, sheet.ClientRectangle));
+                UiTest.Paint(form, "pictureBox1", "pictureBox1_Paint").Dispose();
             }
         }
 

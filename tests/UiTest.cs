@@ -34,11 +34,6 @@ namespace actionEditor.Tests
             return (T)target.GetType().GetField(field, Any).GetValue(target);
         }
 
-        public static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, Any).SetValue(target, value);
-        }
-
         public static Form1 NewMainWindow(string sheet = null)
         {
             Form1 form = new Form1();
@@ -113,6 +108,16 @@ namespace actionEditor.Tests
                 yield return c;
                 foreach (Control k in All(c)) yield return k;
             }
+        }
+
+        /// <summary>Paints the picture box field view with its form's paint handler into a bitmap.</summary>
+        public static Bitmap Paint(Form form, string view, string handler)
+        {
+            PictureBox box = Get<PictureBox>(form, view);
+            Bitmap b = new Bitmap(box.Width, box.Height);
+            using (Graphics g = Graphics.FromImage(b))
+                Call(form, handler, box, new PaintEventArgs(g, box.ClientRectangle));
+            return b;
         }
 
         public static MouseEventArgs Mouse(MouseButtons button, int x, int y)
