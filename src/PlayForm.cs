@@ -708,11 +708,7 @@ namespace actionEditor
         protected override void OnKeyUp( KeyEventArgs e )
         {
             // Any key release commits the pending offset the same way as a mouse release does.
-            if ( list.Length > 0 )
-                Engine.frameData.SetFrameXY( Engine.GetActionApage( ), ( ( FrameData.Data )list[ index ][ 0 ] ).FramePage, -offx, -offy );
-            offx = 0;
-            offy = 0;
-            list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
+            pictureBox1_MouseUp( this, null );
         }
 
         private void ZoomInBtn_Click( object sender, EventArgs e )
