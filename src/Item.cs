@@ -430,31 +430,30 @@ namespace actionEditor
             return datalist;
         }
         /// <summary>
-        /// This counts distinct frame pages, which is not the highest page number if there are
-        /// gaps.
+        /// The last frame page that holds pieces, plus one, so empty frames before it count too.
         /// </summary>
         public int getFrameNums(int animationPage)
         {
-            ArrayList framePages = new ArrayList();
+            int frames = 0;
             foreach (Data d in dataList)
             {
                 if (d.AnimationPage == animationPage)
                 {
-                    if (!framePages.Contains(d.FramePage))
-                        framePages.Add(d.FramePage);
+                    if (d.FramePage >= frames)
+                        frames = d.FramePage + 1;
                 }
             }
-            return framePages.Count;
+            return frames;
         }
         public int getAnimationNums()
         {
-            ArrayList animations = new ArrayList(); ;
+            int animations = 0;
             foreach (Data d in dataList)
             {
-                if (!animations.Contains(d.AnimationPage))
-                    animations.Add(d.AnimationPage);
+                if (d.AnimationPage >= animations)
+                    animations = d.AnimationPage + 1;
             }
-            return animations.Count;
+            return animations;
         }
         public int getTilenums(int animation,int frame)
         {

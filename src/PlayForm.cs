@@ -593,6 +593,7 @@ namespace actionEditor
 
         private void checkedListBox1_SelectedIndexChanged( object sender, EventArgs e )
         {
+            if ( checkedListBox1.SelectedIndex < 0 ) return;
             // Clearing the cache makes the faded image rebuild for the newly clicked frame. The
             // outline is cleared too.
             alphaImage = null;

@@ -121,6 +121,25 @@ namespace actionEditor.Tests
         }
 
         [Fact]
+        public void EmptyFramesAndAnimationsBeforeFilledOnesKeepTheirPlaceInOpenAndTheTable()
+        {
+            string aek = NewPath(".aek"), txt = NewPath(".txt");
+            using (Form1 form = UiTest.NewMainWindow(UiTest.SheetFile()))
+            {
+                form.frameData.addData(new Rectangle(0, 0, 16, 16), 0, 0);
+                form.frameData.addData(new Rectangle(0, 0, 16, 16), 0, 2);
+                form.frameData.addData(new Rectangle(0, 0, 16, 16), 2, 0);
+                SaveAs(form, aek);
+            }
+            using (Form1 opened = Open(aek))
+            {
+                Assert.Equal(new[] { 3, 1, 1 }, FramesPerAnimation(opened));
+                UiTest.Answer(() => UiTest.Click(opened, "帧图块数ToolStripMenuItem_Click"), UiTest.FileName(txt));
+            }
+            Assert.Equal("{{1,0,1},{},{1}}", File.ReadAllText(txt).Trim());
+        }
+
+        [Fact]
         public void GreenSkinTurnsTheSheetPaneGreenAndDefaultTurnsItBack()
         {
             using (Form1 form = UiTest.NewMainWindow())

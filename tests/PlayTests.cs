@@ -130,6 +130,22 @@ namespace actionEditor.Tests
         }
 
         [Fact]
+        public void AClickBelowTheFrameListKeepsTheCurrentFrame()
+        {
+            using (Form1 form = Project())
+            using (PlayForm play = Preview(form))
+            {
+                CheckedListBox frames = UiTest.Get<CheckedListBox>(play, "checkedListBox1");
+                frames.SelectedIndex = 1;
+                UiTest.Click(play, "checkedListBox1_SelectedIndexChanged");
+                frames.SelectedIndex = -1;
+                UiTest.Click(play, "checkedListBox1_SelectedIndexChanged");
+                Assert.Equal(1, play.index);
+                Paint(play).Dispose();
+            }
+        }
+
+        [Fact]
         public void DraggingAFrameAfterAnEmptyOneStoresTheMoveOnThatFrame()
         {
             using (Form1 form = Project())
