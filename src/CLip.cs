@@ -16,6 +16,7 @@ namespace actionEditor {
         public byte ClipStatus;
         public Form1 Engine;
         public Bitmap offmap;
+        private static readonly Font labelFont = new Font("宋体", 10);
 
         public CLip(int width, int height, Form1 engine) {
             ImageHeight = height;
@@ -31,7 +32,7 @@ namespace actionEditor {
             // offset.
             int xOffPos = Engine.ImageOffX * Engine.scale;
             int yOffPos = Engine.ImageOffY * Engine.scale;
-            g.DrawRectangle(new Pen(Color.Black), xOffPos, yOffPos, ImageWidth - 1, ImageHeight - 1);
+            g.DrawRectangle(Pens.Black, xOffPos, yOffPos, ImageWidth - 1, ImageHeight - 1);
             // The crosshair is only drawn while the cursor lies over the image; the right and
             // bottom edges count as inside.
             if (clipX >= 0 && clipY >= 0 && clipX <= Engine.Image.Width * Engine.scale && clipY <= Engine.Image.Height * Engine.scale) {
@@ -48,26 +49,26 @@ namespace actionEditor {
                     if (clipX >= 0 && clipY >= 0 && clipX <= Engine.Image.Width * Engine.scale && clipY <= Engine.Image.Height * Engine.scale) {
                         // The label shows source-pixel coordinates by dividing by scale; with
                         // snapping this division is exact.
-                        SizeF size = g.MeasureString(String.Format("{0}&{1}", clipX / Engine.scale, clipY / Engine.scale), new Font("宋体", 10));
+                        SizeF size = g.MeasureString(String.Format("{0}&{1}", clipX / Engine.scale, clipY / Engine.scale), labelFont);
                         // The label box sits above and to the left of the cursor so it does not
                         // cover the crosshair point.
                         g.FillRectangle(Brushes.Black, clipX - size.Width + xOffPos, clipY - size.Height + yOffPos, size.Width, size.Height);
-                        g.DrawString(String.Format("{0}&{1}", clipX / Engine.scale, clipY / Engine.scale), new Font("宋体", 10), Brushes.White, clipX - size.Width + xOffPos, clipY - size.Height + yOffPos);
+                        g.DrawString(String.Format("{0}&{1}", clipX / Engine.scale, clipY / Engine.scale), labelFont, Brushes.White, clipX - size.Width + xOffPos, clipY - size.Height + yOffPos);
                     }
                 }
                 break;
                 case STATUS_GETRECT: {
-                    SizeF size = g.MeasureString(String.Format("{0}&{1}", tempRectX / Engine.scale, tempRectY / Engine.scale), new Font("宋体", 10));
+                    SizeF size = g.MeasureString(String.Format("{0}&{1}", tempRectX / Engine.scale, tempRectY / Engine.scale), labelFont);
                     g.FillRectangle(Brushes.Black, tempRectX - size.Width + xOffPos, tempRectY - size.Height + yOffPos, size.Width, size.Height);
-                    g.DrawString(string.Format("{0}&{1}", tempRectX / Engine.scale, tempRectY / Engine.scale), new Font("宋体", 10), Brushes.White, tempRectX - size.Width + xOffPos, tempRectY - size.Height + yOffPos);
+                    g.DrawString(string.Format("{0}&{1}", tempRectX / Engine.scale, tempRectY / Engine.scale), labelFont, Brushes.White, tempRectX - size.Width + xOffPos, tempRectY - size.Height + yOffPos);
 
                     g.DrawRectangle(linePen, Math.Min(clipX, tempRectX) + xOffPos, Math.Min(clipY, tempRectY) + yOffPos, rectWidth, rectHeight);
                     // The fill is inset by one pixel so the dim overlay does not paint over the
                     // red outline.
                     g.FillRectangle(rectBrush, Math.Min(clipX, tempRectX) + 1 + xOffPos, Math.Min(clipY, tempRectY) + 1 + yOffPos, rectWidth - 1, rectHeight - 1);
-                    size = g.MeasureString(String.Format("{0}X{1}", rectWidth / Engine.scale, rectHeight / Engine.scale), new Font("宋体", 10));
+                    size = g.MeasureString(String.Format("{0}X{1}", rectWidth / Engine.scale, rectHeight / Engine.scale), labelFont);
                     g.FillRectangle(Brushes.Black, Math.Min(clipX, tempRectX) + xOffPos, Math.Min(clipY, tempRectY) - size.Height + yOffPos, size.Width, size.Height);
-                    g.DrawString(String.Format("{0}X{1}", rectWidth / Engine.scale, rectHeight / Engine.scale), new Font("宋体", 10), Brushes.Lime, Math.Min(clipX, tempRectX) + xOffPos, Math.Min(clipY, tempRectY) - size.Height + yOffPos);
+                    g.DrawString(String.Format("{0}X{1}", rectWidth / Engine.scale, rectHeight / Engine.scale), labelFont, Brushes.Lime, Math.Min(clipX, tempRectX) + xOffPos, Math.Min(clipY, tempRectY) - size.Height + yOffPos);
                     // rectX/rectY are only refreshed here during painting, so the rectangle added
                     // on the second left click uses the corner from the last paint, not from the
                     // click itself.

@@ -23,7 +23,7 @@ namespace actionEditor
         public int FrameYpos = 0;
 
         public string FileName = null;
-        private bool saved = false;
+        public bool saved = false;
        
         public Bitmap Image;
         public Bitmap offMap;
@@ -191,6 +191,7 @@ namespace actionEditor
         /// </summary>
 		private void 打开ToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+            while (scale > 1) zoomOutBtn_Click(null, null);
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "image files (*.png)|*.png|all file|*.*";
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -198,12 +199,14 @@ namespace actionEditor
                 Application.DoEvents();
 
                 SetImage(dialog.FileName);              
+                saved = false;
 
                 Application.DoEvents();
             }
 
             // After a load attempt the tool, its state and the zoom always return to the arrow
-            // tool at scale 1, even if the dialog was cancelled.
+            // tool at scale 1, even if the dialog was cancelled. The sheet and its slices were
+            // zoomed out before the dialog, so they match scale 1.
             item = arrowItem;
             splitter1.Location = new Point(400, 0);
             ItemState = STATE_ARROW;
@@ -295,8 +298,8 @@ namespace actionEditor
         /// </summary>
         private void Form1_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Once saved, closing exits without a prompt. Any answer other than Yes or No, such as
-            // Cancel or closing the box, keeps the form open.
+            // Once saved and not edited since, closing exits without a prompt. Any answer other
+            // than Yes or No, such as Cancel or closing the box, keeps the form open.
             if (saved)
             {
                 return;
@@ -304,8 +307,9 @@ namespace actionEditor
             DialogResult result = MessageBox.Show("尚未保存，是否要保存文件？","actionEditor", MessageBoxButtons.YesNoCancel);
             if(result == DialogResult.Yes)
             {
-                // On Yes the save runs, and closing then continues.
+                // On Yes the save runs, and closing continues only if it wrote the file.
                 保存ToolStripMenuItem_Click(null, null);
+                e.Cancel = !saved;
             }
             else if(result != DialogResult.No)
             {
@@ -352,10 +356,9 @@ namespace actionEditor
             foreach (Object o in arrayList)
             {
                 Rectangle r = (Rectangle)o;
-                // One line per slice, in the form new int[]{X,Y,W,H},. The values are in
-                // current-zoom pixels. For example, at scale 2 a 16x16 tile at 8,8 is written as
-                // 16,16,32,32.
-                sw.WriteLine("new int[]{" + r.X + "," + r.Y + "," + r.Width + "," + r.Height + "},");
+                // One line per slice, in the form new int[]{X,Y,W,H},. The values are in image
+                // pixels. For example, at scale 2 a 16x16 tile at 8,8 is written as 8,8,16,16.
+                sw.WriteLine("new int[]{" + r.X / scale + "," + r.Y / scale + "," + r.Width / scale + "," + r.Height / scale + "},");
             }
             sw.Close();
             m.Close();
@@ -405,6 +408,7 @@ namespace actionEditor
                 // frame indices still point at the tab being deleted.
                 frameData.delFrameData(GetActionApage(), GetActionFpage());
                 SelectRectIndex = -1;
+                saved = false;
                 // The first remaining frame is selected before the removal, as .NET selects it
                 // after; Mono would keep the index and show no page.
                 TabPage page = FrameTab.SelectedTab;
@@ -459,6 +463,7 @@ namespace actionEditor
                 // still valid.
                 frameData.delAniData(GetActionApage());
                 SelectRectIndex = -1;
+                saved = false;
                 TabPage page = AnimationTabControl.SelectedTab;
                 AnimationTabControl.SelectedIndex = AnimationTabControl.SelectedIndex == 0 ? 1 : 0;
                 page.Controls.Clear();
@@ -478,6 +483,7 @@ namespace actionEditor
             // pictureBox2 is a single control shared by every frame page. Adding it to the
             // selected page moves it away from its previous parent.
             TabControlEx FrameTab = (TabControlEx)AnimationTabControl.SelectedTab.Controls[0];
+            FrameTab.SelectedTab.Paint -= new PaintEventHandler(SelectedTab_Paint);
             FrameTab.SelectedTab.Paint += new PaintEventHandler(SelectedTab_Paint);
             // The frame zoom is reset on every page switch, so pictureBox2 always starts at the
             // new page's size.
@@ -487,11 +493,13 @@ namespace actionEditor
             pictureBox2.Height = PanelHeight * fscale;
             FrameTab.SelectedTab.Controls.Add(pictureBox2); // pictureBox2加入
 
+            FrameTab.SelectedIndexChanged -= new EventHandler(tabExSelected_SelectedIndexChanged);
             FrameTab.SelectedIndexChanged += new EventHandler(tabExSelected_SelectedIndexChanged);
         }
 
         private void tabExSelected_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            ((TabControlEx)sender).SelectedTab.Paint -= new PaintEventHandler(SelectedTab_Paint);
             ((TabControlEx)sender).SelectedTab.Paint += new PaintEventHandler(SelectedTab_Paint);
             fscale = 1;
 
@@ -527,8 +535,8 @@ namespace actionEditor
             // The lime lines cross at the centre, which is the origin all piece offsets refer to.
             int width = PanelWidth * fscale;
             int height = PanelHeight * fscale;
-            g.DrawLine(new Pen(Brushes.Lime), new Point(0, height / 2), new Point(width, height / 2));
-            g.DrawLine(new Pen(Brushes.Lime), new Point(width / 2, 0), new Point(width / 2, height));
+            g.DrawLine(Pens.Lime, new Point(0, height / 2), new Point(width, height / 2));
+            g.DrawLine(Pens.Lime, new Point(width / 2, 0), new Point(width / 2, height));
             ArrayList arrlist = frameData.getPageRect(GetActionApage(), GetActionFpage());
             int i = 0;
             foreach (FrameData.Data temp in arrlist)
@@ -578,7 +586,11 @@ namespace actionEditor
                         g.DrawImage(bitmap, (FrameXpos - width / 2) * fscale + width / 2, (FrameYpos - height / 2) * fscale + height / 2);
                         // The outline uses the scaled bitmap size, so it matches the piece at any
                         // zoom.
-                        if (SelectRectIndex == i) g.DrawRectangle(new Pen(Color.Red), new Rectangle((FrameXpos - width / 2) * fscale + width / 2, (FrameYpos - height / 2) * fscale + height / 2, bitmap.Width, bitmap.Height));
+                        if (SelectRectIndex == i) g.DrawRectangle(Pens.Red, new Rectangle((FrameXpos - width / 2) * fscale + width / 2, (FrameYpos - height / 2) * fscale + height / 2, bitmap.Width, bitmap.Height));
+                        g2.Dispose();
+                        bitmap.Dispose();
+                        graphics.Dispose();
+                        image.Dispose();
                     }
                     else
                     {
@@ -591,7 +603,11 @@ namespace actionEditor
                         g2.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
                         g2.DrawImage(image, 0, 0, image.Width * fscale, image.Height * fscale);
                         g.DrawImage(bitmap, (FrameXpos - width / 2) * fscale + width / 2, (FrameYpos - height / 2) * fscale + height / 2);
-                        if (SelectRectIndex == i) g.DrawRectangle(new Pen(Color.Red), new Rectangle((FrameXpos - width / 2) * fscale + width / 2, (FrameYpos - height / 2) * fscale + height / 2, bitmap.Width, bitmap.Height));
+                        if (SelectRectIndex == i) g.DrawRectangle(Pens.Red, new Rectangle((FrameXpos - width / 2) * fscale + width / 2, (FrameYpos - height / 2) * fscale + height / 2, bitmap.Width, bitmap.Height));
+                        g2.Dispose();
+                        bitmap.Dispose();
+                        graphics.Dispose();
+                        image.Dispose();
                     }
                 }
                 i++;
@@ -651,6 +667,7 @@ namespace actionEditor
             else if(e.Button == MouseButtons.Right)
             {
                 ArrayList arrlist = frameData.getPageRect(GetActionApage(), GetActionFpage());      
+                int i = 0;
                 foreach (FrameData.Data temp in arrlist)
                 {   
                     Rectangle rect = temp.Rect;
@@ -659,10 +676,12 @@ namespace actionEditor
                     //判断鼠标是否点击图片矩形
                     if (Tools.MouseInRect((e.X - pictureBox2.Width / 2) / fscale + pictureBox2.Width / 2, (e.Y - pictureBox2.Height / 2) / fscale + pictureBox2.Height / 2, rect))
                     {
-                        frameData.delSelectRect(GetActionApage(), GetActionFpage(), SelectRectIndex);
+                        frameData.delSelectRect(GetActionApage(), GetActionFpage(), i);
                         SelectRectIndex = -1;
+                        saved = false;
                         return;
                     }
+                    i++;
                 }  
             }
         }
@@ -677,6 +696,7 @@ namespace actionEditor
                     // offX by 10. offx/offy are cleared afterwards so the next paint uses only the
                     // stored value.
                     frameData.setRectXY(GetActionApage(), GetActionFpage(), startX[SelectRectIndex] - offx, startY[SelectRectIndex] - offy, SelectRectIndex);
+                    if (offx != 0 || offy != 0) saved = false;
                     offx = 0;
                     offy = 0;
                 }
@@ -808,6 +828,7 @@ namespace actionEditor
             if (SelectRectIndex != -1)
             {
                 frameData.setRectFlip(GetActionApage(), GetActionFpage(), SelectRectIndex, (int)FlipType.Anticlockwise, false);
+                saved = false;
                 this.Refresh();
             }
         }
@@ -817,6 +838,7 @@ namespace actionEditor
             if (SelectRectIndex != -1)
             {
                 frameData.setRectFlip(GetActionApage(), GetActionFpage(), SelectRectIndex, (int)FlipType.Clockwise, false);
+                saved = false;
                 this.Refresh();
             }
         }
@@ -826,6 +848,7 @@ namespace actionEditor
             if (SelectRectIndex != -1)
             {
                 frameData.setRectFlip(GetActionApage(), GetActionFpage(), SelectRectIndex, (int)FlipType.None, true);
+                saved = false;
                 this.Refresh();
             }
         }
@@ -837,6 +860,7 @@ namespace actionEditor
                 // The mirror flag is combined with a half turn here. A horizontal flip followed by
                 // a 180° rotation equals a vertical flip.
                 frameData.setRectFlip(GetActionApage(), GetActionFpage(), SelectRectIndex, (int)FlipType.Half, true);
+                saved = false;
                 this.Refresh();
             }
         }
@@ -851,6 +875,7 @@ namespace actionEditor
             // frame. The source's tabs are counted, as frames without pieces have no data.
             int frameCount = FrameActived.TabPages.Count;
             frameData.copyAnimation(GetActionApage(), AnimationTabControl.TabPages.Count);
+            saved = false;
             addAniBtn_Click(null, null);
             for (int i = 0; i < frameCount-1; i++)
             {
@@ -1102,10 +1127,10 @@ namespace actionEditor
 
                     file.Flush();
                     file.Close();
+                    saved = true;
                 }
             }
             else 另存为ToolStripMenuItem_Click(null, null);
-            saved = true;
         }
 
         /// <summary>

@@ -553,6 +553,7 @@ namespace actionEditor
                     rect.Width = SelectRect.Width / Engine.scale;
                     rect.Height = SelectRect.Height / Engine.scale;
                     Engine.frameData.addData(rect, Engine.GetActionApage(),Engine.GetActionFpage());
+                    Engine.saved = false;
                 }
             }
         }

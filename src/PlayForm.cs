@@ -361,8 +361,8 @@ namespace actionEditor
 
             if ( GridView.Checked == true )
                 drawGrid( g );
-            g.DrawLine( new Pen( new SolidBrush( Color.Black ) ), 0, pictureBox1.Height / 2, pictureBox1.Width, pictureBox1.Height / 2 );
-            g.DrawLine( new Pen( new SolidBrush( Color.Black ) ), pictureBox1.Width / 2, 0, pictureBox1.Width / 2, pictureBox1.Height );
+            g.DrawLine( Pens.Black, 0, pictureBox1.Height / 2, pictureBox1.Width, pictureBox1.Height / 2 );
+            g.DrawLine( Pens.Black, pictureBox1.Width / 2, 0, pictureBox1.Width / 2, pictureBox1.Height );
 
             if ( list != null && list.Length > 0 )
             {
@@ -388,6 +388,8 @@ namespace actionEditor
                         // With width 400, data.offX 10, offx 0 and scale 2: offX is 190, and (190
                         // - 200) * 2 + 200 = 180.
                         g.DrawImage( b, ( offX + offx - pWidth / 2 ) * scale + pWidth / 2, ( offY + offy - pHeight / 2 ) * scale + pHeight / 2, b.Width * scale, b.Height * scale );
+                        bg.Dispose( );
+                        b.Dispose( );
                     }
                 }
                 else
@@ -427,6 +429,8 @@ namespace actionEditor
                                     g.DrawImage( b, ( offX + offx - pWidth / 2 ) * scale + pWidth / 2, ( offY + offy - pHeight / 2 ) * scale + pHeight / 2, b.Width * scale, b.Height * scale );
 
                                 }
+                                bg.Dispose( );
+                                b.Dispose( );
                             }
                         }
                     }
@@ -447,7 +451,7 @@ namespace actionEditor
 
                         // The one-pixel inset and the shortened size keep the red outline inside
                         // the scaled sprite bounds.
-                        g.DrawRectangle( new Pen( new SolidBrush( Color.Red ) ),
+                        g.DrawRectangle( Pens.Red,
                             ( offX + offx - pWidth / 2 ) * scale + 1 + pWidth / 2,
                             ( offY + offy - pHeight / 2 ) * scale + pHeight / 2 + 1,
                             rect.Width * scale - 1,
@@ -460,8 +464,8 @@ namespace actionEditor
         {
             for ( int j = 0; j < 41; j++ )
             {
-                g.DrawLine( new Pen( new SolidBrush( Color.Gray ) ), pictureBox1.Width / 2 - 160 * scale, pictureBox1.Height / 2 - 160 * scale + j * 8 * scale, pictureBox1.Width / 2 + 160 * scale, pictureBox1.Height / 2 - 160 * scale + j * 8 * scale );
-                g.DrawLine( new Pen( new SolidBrush( Color.Gray ) ), pictureBox1.Width / 2 - 160 * scale + j * 8 * scale, pictureBox1.Height / 2 - 160 * scale, pictureBox1.Width / 2 - 160 * scale + j * 8 * scale, pictureBox1.Height / 2 + 160 * scale );
+                g.DrawLine( Pens.Gray, pictureBox1.Width / 2 - 160 * scale, pictureBox1.Height / 2 - 160 * scale + j * 8 * scale, pictureBox1.Width / 2 + 160 * scale, pictureBox1.Height / 2 - 160 * scale + j * 8 * scale );
+                g.DrawLine( Pens.Gray, pictureBox1.Width / 2 - 160 * scale + j * 8 * scale, pictureBox1.Height / 2 - 160 * scale, pictureBox1.Width / 2 - 160 * scale + j * 8 * scale, pictureBox1.Height / 2 + 160 * scale );
             }
         }
         private void drawAlphaMethod( Graphics g, int[] Nums )
@@ -483,16 +487,17 @@ namespace actionEditor
                     if ( index == Nums[ h ] )
                     {
                         bg.DrawImage( Engine.Image, 0, 0, rect, GraphicsUnit.Pixel );
-                        // The faded image is rebuilt when there is no cached image or when the
-                        // frame has more than one part. A single-part frame reuses the cached
-                        // image until a list click clears it, because the per-pixel rebuild is
-                        // slow.
-                        if ( alphaImage == null || list[ Nums[ h ] ].Count > 1 )
+                        // The faded image is rebuilt when there is no cached image, when the
+                        // frame has more than one part, or when the part is not the one cached.
+                        // A single-part frame otherwise reuses the cached image, because the
+                        // per-pixel rebuild is slow.
+                        if ( alphaImage == null || list[ Nums[ h ] ].Count > 1 || tempKey != data.GetHashCode( ) )
                         {
                             if ( data.Filp_Sate != 0 || data.Mirror )
                                 Tools.RoteImage( b, data.Filp_Sate, data.Mirror );
                             // Alpha 100 out of 255 makes the current frame see-through over the
                             // other checked frames.
+                            if ( alphaImage != null ) alphaImage.Dispose( );
                             alphaImage = CreateAlphaImage( b, 100 );
                             tempKey = data.GetHashCode( );
                         }
@@ -508,6 +513,8 @@ namespace actionEditor
 
                         g.DrawImage( b, ( offX - pWidth / 2 ) * scale + pWidth / 2, ( offY - pHeight / 2 ) * scale + pHeight / 2, b.Width * scale, b.Height * scale );
                     }
+                    bg.Dispose( );
+                    b.Dispose( );
                 }
             }
         }
@@ -569,9 +576,9 @@ namespace actionEditor
             if ( getChecked( ) == false )
             {
                 playEnable = !playEnable;
-                // Playing ticks at the slider delay. Stopping goes back to a 15 ms tick, which
-                // still repaints for dragging.
-                timer1.Interval = playEnable ? delayBar.Value : 15;
+                // Playing ticks at the slider delay, at least 1 ms, as Timer.Interval must be
+                // positive. Stopping goes back to a 15 ms tick, which still repaints for dragging.
+                timer1.Interval = playEnable ? Math.Max( delayBar.Value, 1 ) : 15;
                 play.Text = playEnable ? "停止" : "播放";
             }
         }
@@ -653,6 +660,7 @@ namespace actionEditor
             // from the frame's first piece.
             if ( list.Length > 0 )
                 Engine.frameData.SetFrameXY( Engine.GetActionApage( ), ( ( FrameData.Data )list[ index ][ 0 ] ).FramePage, -offx, -offy );
+            if ( offx != 0 || offy != 0 ) Engine.saved = false;
             offx = 0;
             offy = 0;
             list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
@@ -679,6 +687,7 @@ namespace actionEditor
         private void FlipAniBtn_Click( object sender, EventArgs e )
         {
             Engine.frameData.setAnimationFlip( Engine.GetActionApage( ), 0, true );
+            Engine.saved = false;
             list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
         }
 

@@ -167,19 +167,28 @@ namespace actionEditor.Tests
         }
 
         [Fact]
-        public void ClosingASavedProjectEndsWithoutAPrompt()
+        public void ClosingASavedProjectEndsWithoutAPromptUntilItIsEdited()
         {
             Form1 form = Project();
             SaveAs(form, NewPath(".aek"));
             Assert.Empty(UiTest.Answer(form.Close, UiTest.Close));
             Assert.True(form.IsDisposed);
+
+            form = Project();
+            SaveAs(form, NewPath(".aek"));
+            UiTest.Get<Button>(form, "copyAnimationBtn").PerformClick();
+            Assert.Single(UiTest.Answer(form.Close, Cancel));
+            Assert.False(form.IsDisposed);
+            form.Dispose();
         }
 
         [Fact]
-        public void ClosingAnUnsavedProjectAsksCancelKeepsNoClosesYesSaves()
+        public void ClosingAnUnsavedProjectAsksCancelKeepsNoClosesYesSavesOrStays()
         {
             Form1 form = Project();
             Assert.Single(UiTest.Answer(form.Close, Cancel));
+            Assert.False(form.IsDisposed);
+            Assert.Equal(2, UiTest.Answer(form.Close, Yes, UiTest.Close).Count);
             Assert.False(form.IsDisposed);
             UiTest.Answer(form.Close, No);
             Assert.True(form.IsDisposed);

@@ -28,11 +28,12 @@ namespace actionEditor.Tests
         }
 
         [Fact]
-        public void DraggingAPieceStoresItsOffsetAndRightClickDeletesIt()
+        public void DraggingAPieceStoresItsOffsetAndRightClickDeletesThePieceUnderTheMouse()
         {
             using (Form1 form = UiTest.NewMainWindow(UiTest.SheetFile()))
             {
                 form.frameData.addData(new Rectangle(0, 0, 16, 16), 0, 0);
+                form.frameData.addData(new Rectangle(16, 0, 8, 8), 0, 0);
                 form.Refresh();
                 FrameMouse(form, "pictureBox2_MouseDown", L, 0, -8);
                 FrameMouse(form, "pictureBox2_MouseMove", L, 10, -13);
@@ -40,6 +41,8 @@ namespace actionEditor.Tests
                 Assert.Equal(-2, Piece(form).offX);
                 Assert.Equal(21, Piece(form).offY);
 
+                FrameMouse(form, "pictureBox2_MouseDown", R, 0, -4);
+                Assert.Equal(-2, ((FrameData.Data)Assert.Single(form.frameData.dataList)).offX);
                 FrameMouse(form, "pictureBox2_MouseDown", R, 10, -13);
                 Assert.Empty(form.frameData.dataList);
             }

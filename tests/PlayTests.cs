@@ -67,6 +67,11 @@ namespace actionEditor.Tests
                 UiTest.Click(play, "button1_Click");
                 UiTest.Click(play, "timer1_Tick");
                 Assert.Equal(0, play.index);
+
+                delay.Value = 0;
+                UiTest.Click(play, "trackBar1_Scroll");
+                UiTest.Click(play, "button1_Click");
+                Assert.Equal("停止", UiTest.Get<Button>(play, "play").Text);
             }
         }
 
@@ -125,6 +130,30 @@ namespace actionEditor.Tests
                 {
                     Assert.Equal(100, b.GetPixel(b.Width / 2 + 4, b.Height / 2 - 8).A);
                     Assert.Equal(255, b.GetPixel(b.Width / 2 + 40, b.Height / 2 - 8).A);
+                }
+            }
+        }
+
+        [Fact]
+        public void OnionSkinFadesTheFrameThatPlaybackReaches()
+        {
+            using (Form1 form = Project())
+            {
+                form.frameData.delSelectRect(0, 2, 0);
+                form.frameData.addData(new Rectangle(0, 0, 8, 16), 0, 2, -32, 16, false, 0);
+                using (PlayForm play = Preview(form))
+                {
+                    UiTest.Get<CheckBox>(play, "GridView").Checked = false;
+                    UiTest.Click(play, "button1_Click");
+                    UiTest.Get<CheckBox>(play, "checkBox2").Checked = true;
+                    UiTest.Get<CheckBox>(play, "onionCheck").Checked = true;
+                    Paint(play).Dispose();
+                    UiTest.Click(play, "timer1_Tick");
+                    using (Bitmap b = Paint(play))
+                    {
+                        Assert.Equal(100, b.GetPixel(b.Width / 2 + 36, b.Height / 2 - 4).A);
+                        Assert.Equal(0, b.GetPixel(b.Width / 2 + 44, b.Height / 2 - 4).A);
+                    }
                 }
             }
         }

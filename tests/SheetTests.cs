@@ -101,6 +101,12 @@ namespace actionEditor.Tests
                 for (int i = 0; i < 3; i++) UiTest.Click(form, "zoomOutBtn_Click");
                 Assert.Equal(1, form.scale);
                 Assert.Equal(new Rectangle(2, 4, 16, 16), form.RectList[0]);
+
+                UiTest.Click(form, "zoomlnBtn_Click");
+                UiTest.Answer(() => UiTest.Click(form, "打开ToolStripMenuItem_Click"), UiTest.Close);
+                Assert.Equal(1, form.scale);
+                Assert.Equal(new Rectangle(2, 4, 16, 16), form.RectList[0]);
+                Assert.Equal(64 + 48, UiTest.Get<PictureBox>(form, "pictureBox1").Width);
             }
         }
 
@@ -134,6 +140,7 @@ namespace actionEditor.Tests
             {
                 Slice(form, 0, 0, 16, 16);
                 Slice(form, 16, 0, 32, 8);
+                UiTest.Click(form, "zoomlnBtn_Click");
                 string file = Path.GetTempFileName();
                 UiTest.Call(form, "saveArray", file, form.RectList);
                 Assert.Equal(new[] { "new int[]{0,0,16,16},", "new int[]{16,0,16,8}," }, File.ReadAllLines(file));
