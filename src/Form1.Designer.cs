@@ -38,8 +38,8 @@ namespace actionEditor
             this.保存ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.另存为ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.退出ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.编辑ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.复制ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.载入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.载入图片ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.导出ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cCodeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.帧图块数ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -110,13 +110,13 @@ namespace actionEditor
             this.clipBtn.Size = new System.Drawing.Size(24, 24);
             this.clipBtn.TabIndex = 2;
             this.clipBtn.UseVisualStyleBackColor = false;
-            this.clipBtn.Click += new System.EventHandler(this.cilpBtn_Click);
+            this.clipBtn.Click += new System.EventHandler(this.clipBtn_Click);
             // 
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.文件ToolStripMenuItem,
-            this.编辑ToolStripMenuItem,
+            this.载入ToolStripMenuItem,
             this.导出ToolStripMenuItem,
             this.设置ToolStripMenuItem,
             this.帮助ToolStripMenuItem});
@@ -173,20 +173,20 @@ namespace actionEditor
             this.退出ToolStripMenuItem.Text = "退出";
             this.退出ToolStripMenuItem.Click += new System.EventHandler(this.退出ToolStripMenuItem_Click);
             // 
-            // 编辑ToolStripMenuItem
+            // 载入ToolStripMenuItem
             // 
-            this.编辑ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.复制ToolStripMenuItem});
-            this.编辑ToolStripMenuItem.Name = "编辑ToolStripMenuItem";
-            this.编辑ToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
-            this.编辑ToolStripMenuItem.Text = "载入";
+            this.载入ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.载入图片ToolStripMenuItem});
+            this.载入ToolStripMenuItem.Name = "载入ToolStripMenuItem";
+            this.载入ToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
+            this.载入ToolStripMenuItem.Text = "载入";
             // 
-            // 复制ToolStripMenuItem
+            // 载入图片ToolStripMenuItem
             // 
-            this.复制ToolStripMenuItem.Name = "复制ToolStripMenuItem";
-            this.复制ToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
-            this.复制ToolStripMenuItem.Text = "载入图片";
-            this.复制ToolStripMenuItem.Click += new System.EventHandler(this.打开ToolStripMenuItem_Click);
+            this.载入图片ToolStripMenuItem.Name = "载入图片ToolStripMenuItem";
+            this.载入图片ToolStripMenuItem.Size = new System.Drawing.Size(118, 22);
+            this.载入图片ToolStripMenuItem.Text = "载入图片";
+            this.载入图片ToolStripMenuItem.Click += new System.EventHandler(this.载入图片ToolStripMenuItem_Click);
             // 
             // 导出ToolStripMenuItem
             // 
@@ -337,7 +337,7 @@ namespace actionEditor
             this.zoomInBtn.Size = new System.Drawing.Size(24, 24);
             this.zoomInBtn.TabIndex = 3;
             this.zoomInBtn.UseVisualStyleBackColor = true;
-            this.zoomInBtn.Click += new System.EventHandler(this.zoomlnBtn_Click);
+            this.zoomInBtn.Click += new System.EventHandler(this.zoomInBtn_Click);
             // 
             // button3
             // 
@@ -459,7 +459,7 @@ namespace actionEditor
             this.AnimationEdit.Size = new System.Drawing.Size(24, 24);
             this.AnimationEdit.TabIndex = 15;
             this.AnimationEdit.UseVisualStyleBackColor = true;
-            this.AnimationEdit.Click += new System.EventHandler(this.button2_Click);
+            this.AnimationEdit.Click += new System.EventHandler(this.AnimationEdit_Click);
             // 
             // copyAnimationBtn
             // 
@@ -733,13 +733,13 @@ namespace actionEditor
         private System.Windows.Forms.Button YmirrorBtn;
         private System.Windows.Forms.Button XmirrorBtn;
         private System.Windows.Forms.Button RoteBtn;
-        private System.Windows.Forms.ToolStripMenuItem 编辑ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 载入ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 打开ToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem 保存ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 另存为ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 退出ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 新建ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 复制ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 载入图片ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 设置ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 换肤ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 默认ToolStripMenuItem;

@@ -189,7 +189,7 @@ namespace actionEditor
         /// <summary>
         /// 载入图片
         /// </summary>
-		private void 打开ToolStripMenuItem_Click(object sender, System.EventArgs e)
+		private void 载入图片ToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
             while (scale > 1) zoomOutBtn_Click(null, null);
             OpenFileDialog dialog = new OpenFileDialog();
@@ -255,7 +255,7 @@ namespace actionEditor
         /// <summary>
         /// 切片，并设置切片矩形坐标
         /// </summary>
-		private void cilpBtn_Click(object sender, System.EventArgs e)
+		private void clipBtn_Click(object sender, System.EventArgs e)
 		{
             
             if (offMap != null)
@@ -704,7 +704,7 @@ namespace actionEditor
 
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void AnimationEdit_Click(object sender, EventArgs e)
         {
             PlayForm form = new PlayForm();
             form.init(this);
@@ -712,7 +712,7 @@ namespace actionEditor
         }
 
         //放大
-        private void zoomlnBtn_Click(object sender, EventArgs e)
+        private void zoomInBtn_Click(object sender, EventArgs e)
         {
             //切片的坐标跟随倍数变化  
             if (offMap != null && scale < 8)
@@ -791,7 +791,7 @@ namespace actionEditor
 
                 case STATE_CLIP:
                     // The slicing tool is created from the scaled image size, the same as in
-                    // cilpBtn_Click.
+                    // clipBtn_Click.
                     clipItem = new CLip(Image.Width * scale, Image.Height * scale, this);
                     item = clipItem;
                     break;

@@ -50,7 +50,7 @@ namespace actionEditor.Tests
 
         static ArrayList Slice(Form1 form, int x1, int y1, int x2, int y2)
         {
-            UiTest.Click(form, "cilpBtn_Click");
+            UiTest.Click(form, "clipBtn_Click");
             int off = form.ImageOffX * form.scale;
             Down(form, L, off + x1, off + y1);
             Down(form, L, off + x2, off + y2);
@@ -62,7 +62,7 @@ namespace actionEditor.Tests
         {
             using (Form1 form = WithSheet())
             {
-                UiTest.Click(form, "zoomlnBtn_Click");
+                UiTest.Click(form, "zoomInBtn_Click");
                 Assert.Equal(new Rectangle(4, 6, 16, 10), Assert.Single(Slice(form, 5, 7, 21, 17)));
             }
         }
@@ -95,15 +95,15 @@ namespace actionEditor.Tests
             using (Form1 form = WithSheet())
             {
                 Slice(form, 2, 4, 18, 20);
-                for (int i = 0; i < 4; i++) UiTest.Click(form, "zoomlnBtn_Click");
+                for (int i = 0; i < 4; i++) UiTest.Click(form, "zoomInBtn_Click");
                 Assert.Equal(8, form.scale);
                 Assert.Equal(new Rectangle(16, 32, 128, 128), form.RectList[0]);
                 for (int i = 0; i < 3; i++) UiTest.Click(form, "zoomOutBtn_Click");
                 Assert.Equal(1, form.scale);
                 Assert.Equal(new Rectangle(2, 4, 16, 16), form.RectList[0]);
 
-                UiTest.Click(form, "zoomlnBtn_Click");
-                UiTest.Answer(() => UiTest.Click(form, "打开ToolStripMenuItem_Click"), UiTest.Close);
+                UiTest.Click(form, "zoomInBtn_Click");
+                UiTest.Answer(() => UiTest.Click(form, "载入图片ToolStripMenuItem_Click"), UiTest.Close);
                 Assert.Equal(1, form.scale);
                 Assert.Equal(new Rectangle(2, 4, 16, 16), form.RectList[0]);
                 Assert.Equal(64 + 48, UiTest.Get<PictureBox>(form, "pictureBox1").Width);
@@ -115,7 +115,7 @@ namespace actionEditor.Tests
         {
             using (Form1 form = WithSheet())
             {
-                UiTest.Click(form, "zoomlnBtn_Click");
+                UiTest.Click(form, "zoomInBtn_Click");
                 Slice(form, 4, 6, 20, 16);
                 UiTest.Click(form, "arrowBtn_Click");
                 Down(form, R, 48 + 6, 48 + 8);
@@ -140,7 +140,7 @@ namespace actionEditor.Tests
             {
                 Slice(form, 0, 0, 16, 16);
                 Slice(form, 16, 0, 32, 8);
-                UiTest.Click(form, "zoomlnBtn_Click");
+                UiTest.Click(form, "zoomInBtn_Click");
                 string file = Path.GetTempFileName();
                 UiTest.Call(form, "saveArray", file, form.RectList);
                 Assert.Equal(new[] { "new int[]{0,0,16,16},", "new int[]{16,0,16,8}," }, File.ReadAllLines(file));
