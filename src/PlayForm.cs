@@ -88,8 +88,8 @@ namespace actionEditor
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pictureBox1.TabIndex = 0;
             this.pictureBox1.TabStop = false;
-            this.pictureBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PlayForm_MouseDown);
-            this.pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PlayForm_MouseMove);
+            this.pictureBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
+            this.pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseMove);
             this.pictureBox1.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
             this.pictureBox1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseUp);
             // 
@@ -210,7 +210,7 @@ namespace actionEditor
             this.play.TabIndex = 1;
             this.play.Text = "播放";
             this.play.UseVisualStyleBackColor = true;
-            this.play.Click += new System.EventHandler(this.button1_Click);
+            this.play.Click += new System.EventHandler(this.play_Click);
             // 
             // getColor
             // 
@@ -241,7 +241,7 @@ namespace actionEditor
             this.delayBar.TabIndex = 9;
             this.delayBar.TickStyle = System.Windows.Forms.TickStyle.None;
             this.delayBar.Value = 80;
-            this.delayBar.Scroll += new System.EventHandler(this.trackBar1_Scroll);
+            this.delayBar.Scroll += new System.EventHandler(this.delayBar_Scroll);
             // 
             // panel4
             // 
@@ -569,7 +569,7 @@ namespace actionEditor
             return aa;
         }
 
-        private void button1_Click( object sender, System.EventArgs e )
+        private void play_Click( object sender, System.EventArgs e )
         {
             // Play only toggles while no frames are checked. Selecting all frames also disables
             // the button.
@@ -608,7 +608,7 @@ namespace actionEditor
             selectIndex = -1;
         }
 
-        private void PlayForm_MouseDown( object sender, System.Windows.Forms.MouseEventArgs e )
+        private void pictureBox1_MouseDown( object sender, System.Windows.Forms.MouseEventArgs e )
         {
             if ( list != null && index < list.Length )
             {
@@ -638,7 +638,7 @@ namespace actionEditor
                 }
             }
         }
-        private void PlayForm_MouseMove( object sender, System.Windows.Forms.MouseEventArgs e )
+        private void pictureBox1_MouseMove( object sender, System.Windows.Forms.MouseEventArgs e )
         {
             if ( e.Button == System.Windows.Forms.MouseButtons.Left )
             {
@@ -666,7 +666,7 @@ namespace actionEditor
             list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
         }
 
-        private void trackBar1_Scroll( object sender, EventArgs e )
+        private void delayBar_Scroll( object sender, EventArgs e )
         {
             delaytime.Text = delayBar.Value + "";
             // Timer.Interval must be positive, so a slider value of 0 only updates the label.

@@ -53,10 +53,10 @@ namespace actionEditor.Tests
                 TrackBar delay = UiTest.Get<TrackBar>(play, "delayBar");
                 Timer timer = UiTest.Get<Timer>(play, "timer1");
                 delay.Value = 120;
-                UiTest.Click(play, "trackBar1_Scroll");
+                UiTest.Click(play, "delayBar_Scroll");
                 Assert.Equal("120", UiTest.Get<Label>(play, "delaytime").Text);
 
-                UiTest.Click(play, "button1_Click");
+                UiTest.Click(play, "play_Click");
                 Assert.Equal(120, timer.Interval);
                 Assert.Equal("停止", UiTest.Get<Button>(play, "play").Text);
                 UiTest.Click(play, "timer1_Tick");
@@ -64,13 +64,13 @@ namespace actionEditor.Tests
                 UiTest.Click(play, "timer1_Tick");
                 Assert.Equal(0, play.index);
 
-                UiTest.Click(play, "button1_Click");
+                UiTest.Click(play, "play_Click");
                 UiTest.Click(play, "timer1_Tick");
                 Assert.Equal(0, play.index);
 
                 delay.Value = 0;
-                UiTest.Click(play, "trackBar1_Scroll");
-                UiTest.Click(play, "button1_Click");
+                UiTest.Click(play, "delayBar_Scroll");
+                UiTest.Click(play, "play_Click");
                 Assert.Equal("停止", UiTest.Get<Button>(play, "play").Text);
             }
         }
@@ -144,7 +144,7 @@ namespace actionEditor.Tests
                 using (PlayForm play = Preview(form))
                 {
                     UiTest.Get<CheckBox>(play, "GridView").Checked = false;
-                    UiTest.Click(play, "button1_Click");
+                    UiTest.Click(play, "play_Click");
                     UiTest.Get<CheckBox>(play, "checkBox2").Checked = true;
                     UiTest.Get<CheckBox>(play, "onionCheck").Checked = true;
                     Paint(play).Dispose();
@@ -180,14 +180,14 @@ namespace actionEditor.Tests
             using (Form1 form = Project())
             using (PlayForm play = Preview(form))
             {
-                Mouse(play, "PlayForm_MouseDown", 0, -8);
-                Mouse(play, "PlayForm_MouseMove", 10, -11);
+                Mouse(play, "pictureBox1_MouseDown", 0, -8);
+                Mouse(play, "pictureBox1_MouseMove", 10, -11);
                 Mouse(play, "pictureBox1_MouseUp", 10, -11);
                 Assert.Equal(-2, Piece(form, 1).offX);
                 Assert.Equal(19, Piece(form, 1).offY);
                 Assert.Equal(-32, Piece(form, 2).offX);
 
-                Mouse(play, "PlayForm_MouseDown", 10, -11);
+                Mouse(play, "pictureBox1_MouseDown", 10, -11);
                 UiTest.Get<Panel>(play, "panel1").Focus();
                 UiTest.Call(play, "OnKeyDown", new KeyEventArgs(Keys.D));
                 UiTest.Call(play, "OnKeyDown", new KeyEventArgs(Keys.Up));
@@ -203,7 +203,7 @@ namespace actionEditor.Tests
             using (Form1 form = UiTest.NewMainWindow())
             using (PlayForm play = Preview(form))
             {
-                Mouse(play, "PlayForm_MouseDown", 0, 0);
+                Mouse(play, "pictureBox1_MouseDown", 0, 0);
                 Mouse(play, "pictureBox1_MouseUp", 0, 0);
                 UiTest.Call(play, "OnKeyUp", new KeyEventArgs(Keys.D));
                 Assert.Empty(play.list);
