@@ -563,14 +563,14 @@ namespace actionEditor
 
                 if (Image != null)
                 {
-                    if (temp.Filp_Sate != (int)FlipType.None || temp.Mirror)
+                    if (temp.FlipState != (int)FlipType.None || temp.Mirror)
                     {
                         // The piece is copied out of the sheet, then transformed by
                         // Tools.RoteImage. Its scaled size is read from image after that call.
                         Bitmap image = new Bitmap(rect.Width, rect.Height);
                         Graphics graphics = Graphics.FromImage(image);
                         graphics.DrawImage(Image, 0, 0, rect, GraphicsUnit.Pixel);
-                        Tools.RoteImage(image, temp.Filp_Sate, temp.Mirror);
+                        Tools.RoteImage(image, temp.FlipState, temp.Mirror);
                         //旋转后的图片         
                         Bitmap bitmap = new Bitmap(image.Width * fscale, image.Height * fscale);
                         Graphics g2 = Graphics.FromImage(bitmap);

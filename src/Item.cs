@@ -28,7 +28,7 @@ namespace actionEditor
             public int   AnimationPage;
             public int   offX;
             public int   offY;
-            public int   Filp_Sate;
+            public int   FlipState;
             public bool  Mirror;
         }
         public ArrayList dataList;
@@ -45,11 +45,11 @@ namespace actionEditor
             // The default anchor is the bottom centre: a 40x30 piece gets offX 20 and offY 30.
             d.offX = rect.Width/2;
             d.offY = rect.Height;
-            d.Filp_Sate = 0;
+            d.FlipState = (int)FlipType.None;
             d.Mirror = false;
             dataList.Add(d);
         }
-        public void addData(Rectangle rect,int animationPage,int framePage,int offx,int offy,bool mirror,int filp_state)
+        public void addData(Rectangle rect,int animationPage,int framePage,int offx,int offy,bool mirror,int flipState)
         {
             Data d = new Data();
             d.Rect = rect;
@@ -57,7 +57,7 @@ namespace actionEditor
             d.AnimationPage = animationPage;
             d.offX = offx;
             d.offY = offy;
-            d.Filp_Sate = filp_state;
+            d.FlipState = flipState;
             d.Mirror = mirror;
             dataList.Add(d);
         }
@@ -181,7 +181,7 @@ namespace actionEditor
                         Data temp = (Data)dataList[i];
                         // Adding 4 before the modulo keeps the state in 0 to 3 for negative turns
                         // down to -4: state 0 turned by -1 gives 3.
-                        temp.Filp_Sate =(temp.Filp_Sate+ Flip+4)%4;
+                        temp.FlipState =(temp.FlipState+ Flip+4)%4;
                         if (mirror)
                             temp.Mirror = !temp.Mirror;
                         dataList.RemoveAt(i);
@@ -201,7 +201,7 @@ namespace actionEditor
                 {
                     // Unlike setRectFlip, the mirror here is set to Flip for every piece, not
                     // toggled.
-                    d.Filp_Sate = (d.Filp_Sate + Rote + 4) % 4;
+                    d.FlipState = (d.FlipState + Rote + 4) % 4;
                     d.Mirror = Flip;
                     dataList.RemoveAt(i);
                     dataList.Insert(i, d);
@@ -377,7 +377,7 @@ namespace actionEditor
                 Data[count++] = (Byte)(d.offX >> 8);
                 Data[count++] = (Byte)(d.offY % 256);
                 Data[count++] = (Byte)(d.offY >> 8);
-                Data[count++] = (Byte)(d.Filp_Sate);
+                Data[count++] = (Byte)(d.FlipState);
                 Byte m = d.Mirror ? (Byte)1 : (Byte)0;
                 Data[count++] = m;
             }
@@ -404,7 +404,7 @@ namespace actionEditor
             int fPage;
             int num = (data.Length) / 16;
             int offx,offy;
-            int filp_state;
+            int flipState;
             bool mirror;
             for (int i = 0; i < num; i++)
             {
@@ -420,10 +420,10 @@ namespace actionEditor
                 // unsigned, 0 to 65535.
                 offx = (offx > 32767) ? offx-65536:offx;
                 offy = (offy > 32767) ? offy - 65536 : offy;
-                filp_state = (data[16 * i + 14]);
+                flipState = (data[16 * i + 14]);
                 // Any byte other than 1 reads as not mirrored.
                 mirror = (data[16 * i + 15] == (byte)1) ? true : false;
-                this.addData(rect, aPage,fPage,offx,offy,mirror,filp_state);
+                this.addData(rect, aPage,fPage,offx,offy,mirror,flipState);
 
                 datalist.Add(rect);            
             }

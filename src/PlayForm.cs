@@ -381,8 +381,8 @@ namespace actionEditor
 
                         bg.DrawImage( Engine.Image, 0, 0, rect, GraphicsUnit.Pixel );
 
-                        if ( data.Filp_Sate != 0 || data.Mirror )
-                            Tools.RoteImage( b, data.Filp_Sate, data.Mirror );
+                        if ( data.FlipState != ( int )FlipType.None || data.Mirror )
+                            Tools.RoteImage( b, data.FlipState, data.Mirror );
 
                         // Scales about the picture box centre so zooming keeps the origin fixed.
                         // With width 400, data.offX 10, offx 0 and scale 2: offX is 190, and (190
@@ -415,16 +415,16 @@ namespace actionEditor
                                 {
                                     bg.DrawImage( Engine.Image, 0, 0, rect, GraphicsUnit.Pixel );
 
-                                    if ( data.Filp_Sate != 0 || data.Mirror )
-                                        Tools.RoteImage( b, data.Filp_Sate, data.Mirror );
+                                    if ( data.FlipState != ( int )FlipType.None || data.Mirror )
+                                        Tools.RoteImage( b, data.FlipState, data.Mirror );
                                     g.DrawImage( b, ( offX - pWidth / 2 ) * scale + pWidth / 2, ( offY - pHeight / 2 ) * scale + pHeight / 2, b.Width * scale, b.Height * scale );
                                 }
                                 else
                                 {
                                     bg.DrawImage( Engine.Image, 0, 0, rect, GraphicsUnit.Pixel );
 
-                                    if ( data.Filp_Sate != 0 || data.Mirror )
-                                        Tools.RoteImage( b, data.Filp_Sate, data.Mirror );
+                                    if ( data.FlipState != ( int )FlipType.None || data.Mirror )
+                                        Tools.RoteImage( b, data.FlipState, data.Mirror );
 
                                     g.DrawImage( b, ( offX + offx - pWidth / 2 ) * scale + pWidth / 2, ( offY + offy - pHeight / 2 ) * scale + pHeight / 2, b.Width * scale, b.Height * scale );
 
@@ -493,8 +493,8 @@ namespace actionEditor
                         // per-pixel rebuild is slow.
                         if ( alphaImage == null || list[ Nums[ h ] ].Count > 1 || tempKey != data.GetHashCode( ) )
                         {
-                            if ( data.Filp_Sate != 0 || data.Mirror )
-                                Tools.RoteImage( b, data.Filp_Sate, data.Mirror );
+                            if ( data.FlipState != ( int )FlipType.None || data.Mirror )
+                                Tools.RoteImage( b, data.FlipState, data.Mirror );
                             // Alpha 100 out of 255 makes the current frame see-through over the
                             // other checked frames.
                             if ( alphaImage != null ) alphaImage.Dispose( );
@@ -508,8 +508,8 @@ namespace actionEditor
                     {
                         bg.DrawImage( Engine.Image, 0, 0, rect, GraphicsUnit.Pixel );
 
-                        if ( data.Filp_Sate != 0 || data.Mirror )
-                            Tools.RoteImage( b, data.Filp_Sate, data.Mirror );
+                        if ( data.FlipState != ( int )FlipType.None || data.Mirror )
+                            Tools.RoteImage( b, data.FlipState, data.Mirror );
 
                         g.DrawImage( b, ( offX - pWidth / 2 ) * scale + pWidth / 2, ( offY - pHeight / 2 ) * scale + pHeight / 2, b.Width * scale, b.Height * scale );
                     }
@@ -686,7 +686,7 @@ namespace actionEditor
 
         private void FlipAniBtn_Click( object sender, EventArgs e )
         {
-            Engine.frameData.setAnimationFlip( Engine.GetActionApage( ), 0, true );
+            Engine.frameData.setAnimationFlip( Engine.GetActionApage( ), ( int )FlipType.None, true );
             Engine.saved = false;
             list = Engine.frameData.getOrderFrect( Engine.GetActionApage( ) );
         }

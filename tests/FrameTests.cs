@@ -89,7 +89,7 @@ namespace actionEditor.Tests
                 }
 
                 UiTest.Click(form, "YmirrorBtn_Click");
-                Assert.Equal(2, Piece(form).Filp_Sate);
+                Assert.Equal(2, Piece(form).FlipState);
                 Assert.False(Piece(form).Mirror);
             }
         }
@@ -187,9 +187,9 @@ namespace actionEditor.Tests
             data.addData(new Rectangle(9, 0, 8, 8), 1, 2);
 
             data.setRectFlip(0, 0, 0, (int)FlipType.Anticlockwise, true);
-            Assert.Equal(3, ((FrameData.Data)data.dataList[0]).Filp_Sate);
+            Assert.Equal(3, ((FrameData.Data)data.dataList[0]).FlipState);
             data.setRectFlip(0, 0, 0, (int)FlipType.Clockwise, true);
-            Assert.Equal(0, ((FrameData.Data)data.dataList[0]).Filp_Sate);
+            Assert.Equal(0, ((FrameData.Data)data.dataList[0]).FlipState);
             Assert.False(((FrameData.Data)data.dataList[0]).Mirror);
 
             data.delFrameData(0, 1);
