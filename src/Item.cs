@@ -153,11 +153,10 @@ namespace actionEditor
                 {
                     if (index == j)
                     {
-                        Data temp = (Data)dataList[i];
-                        temp.offX = offx;
-                        temp.offY = offy;
+                        d.offX = offx;
+                        d.offY = offy;
                         dataList.RemoveAt(i);
-                        dataList.Insert(i, temp);
+                        dataList.Insert(i, d);
                         break;
                     }
                     j++;
@@ -178,14 +177,13 @@ namespace actionEditor
                 {
                     if (index == j)
                     {
-                        Data temp = (Data)dataList[i];
                         // Adding 4 before the modulo keeps the state in 0 to 3 for negative turns
                         // down to -4: state 0 turned by -1 gives 3.
-                        temp.FlipState =(temp.FlipState+ Flip+4)%4;
+                        d.FlipState =(d.FlipState+ Flip+4)%4;
                         if (mirror)
-                            temp.Mirror = !temp.Mirror;
+                            d.Mirror = !d.Mirror;
                         dataList.RemoveAt(i);
-                        dataList.Insert(i, temp);
+                        dataList.Insert(i, d);
                         break;
                     }
                     j++;
@@ -337,58 +335,57 @@ namespace actionEditor
             int num = dataList.Count * 16 + AE.Length +
                 END.Length + imgPathByteCount+1+2;//使用了两字节来标记图片路径的长度
             
-            Byte[] Data = new Byte[num];
+            Byte[] buffer = new Byte[num];
             Byte[] temp = new System.Text.UTF8Encoding().GetBytes(AE);
             //标记
             for (int i = 0; i < AE.Length;i++ )
             {
-                Data[i] = temp[i];
+                buffer[i] = temp[i];
             }
             // Only one byte holds the path length, so the value mod 256 is stored.
-            Data[AE.Length] = (Byte)(imgPathByteCount % 256);
+            buffer[AE.Length] = (Byte)(imgPathByteCount % 256);
             byte[] tempPath = Encoding.Default.GetBytes(imagePath);
             //图片路径
             for (int i = AE.Length + 1; i < AE.Length + imgPathByteCount+1; i++)
             {
-                Data[i] = tempPath[i - AE.Length - 1];
+                buffer[i] = tempPath[i - AE.Length - 1];
             }
             // Low byte first: 300 records are written as 44, 1.
-            Data[AE.Length+imgPathByteCount+1] = (Byte)(dataList.Count % 256);
-            Data[AE.Length+imgPathByteCount+2] = (Byte)(dataList.Count >> 8);
+            buffer[AE.Length+imgPathByteCount+1] = (Byte)(dataList.Count % 256);
+            buffer[AE.Length+imgPathByteCount+2] = (Byte)(dataList.Count >> 8);
             int count = AE.Length + imgPathByteCount+ 1+2;
             //帧数据
             foreach (Data d in dataList)
             {
                 // Page numbers get one byte each, so only the value mod 256 is kept. The following
                 // fields get two bytes each, low byte first.
-                Data[count++] = (Byte)(d.AnimationPage % 256);
-                Data[count++] = (Byte)(d.FramePage % 256);
-                Data[count++] = (Byte)(d.Rect.X % 256);
-                Data[count++] = (Byte)(d.Rect.X >> 8);
-                Data[count++] = (Byte)(d.Rect.Y % 256);
-                Data[count++] = (Byte)(d.Rect.Y >> 8);
-                Data[count++] = (Byte)(d.Rect.Width % 256);
-                Data[count++] = (Byte)(d.Rect.Width >> 8);
-                Data[count++] = (Byte)(d.Rect.Height % 256);
-                Data[count++] = (Byte)(d.Rect.Height >> 8);
+                buffer[count++] = (Byte)(d.AnimationPage % 256);
+                buffer[count++] = (Byte)(d.FramePage % 256);
+                buffer[count++] = (Byte)(d.Rect.X % 256);
+                buffer[count++] = (Byte)(d.Rect.X >> 8);
+                buffer[count++] = (Byte)(d.Rect.Y % 256);
+                buffer[count++] = (Byte)(d.Rect.Y >> 8);
+                buffer[count++] = (Byte)(d.Rect.Width % 256);
+                buffer[count++] = (Byte)(d.Rect.Width >> 8);
+                buffer[count++] = (Byte)(d.Rect.Height % 256);
+                buffer[count++] = (Byte)(d.Rect.Height >> 8);
                 // A negative offset is stored in two's complement: -1 becomes 255,255, and
                 // readFrameData turns it back into -1.
-                Data[count++] = (Byte)(d.offX % 256);
-                Data[count++] = (Byte)(d.offX >> 8);
-                Data[count++] = (Byte)(d.offY % 256);
-                Data[count++] = (Byte)(d.offY >> 8);
-                Data[count++] = (Byte)(d.FlipState);
+                buffer[count++] = (Byte)(d.offX % 256);
+                buffer[count++] = (Byte)(d.offX >> 8);
+                buffer[count++] = (Byte)(d.offY % 256);
+                buffer[count++] = (Byte)(d.offY >> 8);
+                buffer[count++] = (Byte)(d.FlipState);
                 Byte m = d.Mirror ? (Byte)1 : (Byte)0;
-                Data[count++] = m;
+                buffer[count++] = m;
             }
             //文件结束标记
-            Byte[] e = new Byte[3];
-            e = new System.Text.UTF8Encoding().GetBytes(END);
+            Byte[] e = new System.Text.UTF8Encoding().GetBytes(END);
             for (int i = 0; i < END.Length; i++)
             {
-                Data[count + i] = e[i];
+                buffer[count + i] = e[i];
             }
-            return Data;
+            return buffer;
         }
 
         /// <summary>
@@ -397,7 +394,7 @@ namespace actionEditor
         /// </summary>
         public ArrayList readFrameData(Byte[] data)
         {
-            ArrayList datalist = new ArrayList();
+            ArrayList rectList = new ArrayList();
             
             Rectangle rect = new Rectangle();
             int aPage;
@@ -414,20 +411,20 @@ namespace actionEditor
                 rect.Y = data[16 * i + 4] + (data[16 * i + 5] << 8);
                 rect.Width = data[16 * i + 6] + (data[16 * i + 7] << 8);
                 rect.Height = data[16 * i + 8] + (data[16 * i + 9] << 8);
-                offx = Convert.ToInt32(data[16 * i + 10] + ((data[16 * i + 11]) << 8));
-                offy = Convert.ToInt32(data[16 * i + 12] + ((data[16 * i + 13]) << 8));
+                offx = data[16 * i + 10] + (data[16 * i + 11] << 8);
+                offy = data[16 * i + 12] + (data[16 * i + 13] << 8);
                 // Offsets are signed 16-bit, so 65535 reads as -1. X, Y, width and height stay
                 // unsigned, 0 to 65535.
                 offx = (offx > 32767) ? offx-65536:offx;
                 offy = (offy > 32767) ? offy - 65536 : offy;
                 flipState = (data[16 * i + 14]);
                 // Any byte other than 1 reads as not mirrored.
-                mirror = (data[16 * i + 15] == (byte)1) ? true : false;
+                mirror = data[16 * i + 15] == 1;
                 this.addData(rect, aPage,fPage,offx,offy,mirror,flipState);
 
-                datalist.Add(rect);            
+                rectList.Add(rect);            
             }
-            return datalist;
+            return rectList;
         }
         /// <summary>
         /// The last frame page that holds pieces, plus one, so empty frames before it count too.
@@ -532,7 +529,7 @@ namespace actionEditor
                         {
                             //针对放大倍数修改
                             SelectRectIndex = Engine.RectList.IndexOf(rect);
-                            SelectRect = (Rectangle)Engine.RectList[SelectRectIndex];
+                            SelectRect = rect;
                             break;                         
                         }
                         // Each miss clears the selection, and a hit breaks out before this line.
