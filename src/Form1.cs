@@ -423,7 +423,6 @@ namespace actionEditor
                 page.Name = "Frame" + i;
                 page.Text = "帧—" + i;
             }
-            i = 0;
         }
 
         //添加动画
@@ -475,7 +474,6 @@ namespace actionEditor
                 page.Name = "Animation" + i;
                 page.Text = "动画—" + i;
             }
-            i = 0;
         }
 
         private void AnimationTabControl_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -727,10 +725,10 @@ namespace actionEditor
                 for (int i = 0; i < RectList.Count; i++)
                 {
                     Rectangle rect = (Rectangle)RectList[i];
-                    rect.X = ((Rectangle)RectList[i]).X * 2;
-                    rect.Y = ((Rectangle)RectList[i]).Y * 2;
-                    rect.Width = ((Rectangle)RectList[i]).Width * 2;
-                    rect.Height = ((Rectangle)RectList[i]).Height * 2;
+                    rect.X = rect.X * 2;
+                    rect.Y = rect.Y * 2;
+                    rect.Width = rect.Width * 2;
+                    rect.Height = rect.Height * 2;
                     // Rectangle is a value type stored boxed in the ArrayList. The modified copy
                     // must be written back into the same index, or the list keeps the old value.
                     RectList.RemoveAt(i);
@@ -739,7 +737,6 @@ namespace actionEditor
 
                 // The tool is rebuilt so it works with the new scale.
                 refreshItem();
-                GC.Collect();
             }
 
             GC.Collect();
@@ -763,10 +760,10 @@ namespace actionEditor
                         // Halving uses integer division, so odd values drop their remainder. For
                         // example, X 5 at scale 2 becomes 2 at scale 1, so zooming in then out is
                         // not always exact.
-                        rect.X = ((Rectangle)RectList[i]).X / 2;
-                        rect.Y = ((Rectangle)RectList[i]).Y / 2;
-                        rect.Width = ((Rectangle)RectList[i]).Width / 2;
-                        rect.Height = ((Rectangle)RectList[i]).Height / 2;
+                        rect.X = rect.X / 2;
+                        rect.Y = rect.Y / 2;
+                        rect.Width = rect.Width / 2;
+                        rect.Height = rect.Height / 2;
                         RectList.RemoveAt(i);
                         RectList.Insert(i, rect);
                     }
@@ -784,7 +781,6 @@ namespace actionEditor
             switch (ItemState)
             {
                 case STATE_ARROW:
-                    arrowItem = null;
                     arrowItem = new Arrow(this);
                     item = arrowItem;
                     break;
@@ -904,8 +900,8 @@ namespace actionEditor
         private void 默认ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             backColor = Color.FromArgb(88, 87, 104);
-            panel3.BackColor = Color.FromArgb(88, 87, 104);
-            pictureBox1.BackColor = Color.FromArgb(88, 87, 104);
+            panel3.BackColor = backColor;
+            pictureBox1.BackColor = backColor;
             // The default theme turns the skin engine off and restores the original colour.
             skinEngine1.Active = false;
             this.Refresh();
@@ -966,9 +962,7 @@ namespace actionEditor
 
             ImagePath = null;
             RectList.Clear();           
-            RectList = null;
             RectList = new ArrayList();
-            frameData = null;
             frameData = new FrameData();
             SelectRectIndex = -1;
             scale = 1;
@@ -1025,7 +1019,7 @@ namespace actionEditor
                 stream.Seek(21, System.IO.SeekOrigin.Begin);
                 stream.Read(head, 0, 1);
 
-                int num = Convert.ToInt32(head[0]);
+                int num = head[0];
                 if (num > 0)
                 {
                     head = new byte[num];
@@ -1049,10 +1043,10 @@ namespace actionEditor
                 // The piece count is a little-endian 16-bit value. For example, bytes 0x2C, 0x01
                 // give 44 + (1 << 8) = 300 pieces, and the next read takes 300 * 16 = 4800 bytes,
                 // 16 bytes per piece.
-                int pre_frames = Convert.ToInt32(head[0]) + (Convert.ToInt32(head[1]) << 8);
+                int pieceCount = head[0] + (head[1] << 8);
 
-                head = new byte[pre_frames * 16];
-                stream.Read(head, 0, pre_frames * 16);
+                head = new byte[pieceCount * 16];
+                stream.Read(head, 0, pieceCount * 16);
                 // The rectangle list is replaced by the pieces parsed from these bytes.
                 RectList = frameData.readFrameData(head);
 
@@ -1218,7 +1212,6 @@ namespace actionEditor
             f.ShowDialog();
             nums = f.nums;
             f.Close();
-            f = null;
             // A count of zero or less from the dialog adds nothing.
             if (nums > 0)
             {
@@ -1241,14 +1234,12 @@ namespace actionEditor
                 StreamWriter sw = new StreamWriter(m);
 
                 int action = this.frameData.getAnimationNums();
-                int FrameNum = 0;
                 int[][] tile = new int[action][];
-                string str = null;
 
                 // The result is a nested brace list with no trailing commas. For example, two
                 // animations whose frames return 3,1 and 2 give {{3,1},{2}}. With no animations
                 // the result is {}.
-                str = "{";
+                string str = "{";
                 for (int i = 0; i < action; i++)
                 {
                     tile[i] = new int[frameData.getFrameNums(i)];
